@@ -15,6 +15,9 @@ public class MainPlay : MonoBehaviour
     internal int susValue;
     internal int tyrValue;
     internal int feulValue;
+    // Set when this button starts a level; PauseButton's Escape key works only after that.
+    [System.NonSerialized]
+    public static bool is_play = false;
 
     public virtual void Start()
     {
@@ -94,6 +97,7 @@ public class MainPlay : MonoBehaviour
                         // GameObject.Find returns null if no object has this name, and the
                         // SendMessage call then throws.
                         GameObject.Find("AdvertisementManager").SendMessage("showAd");
+                        is_play = true;
                         Application.LoadLevel(5);
                     }
                 }
@@ -115,6 +119,7 @@ public class MainPlay : MonoBehaviour
         {
             audio.PlayOneShot(click);
         }
+        is_play = true;
         Application.LoadLevel(5);
     }
 

@@ -67,7 +67,7 @@ public class PauseButton : MonoBehaviour
         // on "Hummer" instead of the truck and camera.
         if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
         {
-            if (play.is_play)
+            if (MainPlay.is_play)
             {
                 pauseMenu.active = true;
                 Time.timeScale = 0.000000f;
