@@ -423,7 +423,7 @@ public class PlayerCar_Script : MonoBehaviour
         this.slider2.gameObject.active = false;
 		if ((PlayerPrefs.GetInt("LockedLevel") < (Application.loadedLevel + 1)))
 		{
-			PlayerPrefs.SetInt(("LockedLevel" + (Application.loadedLevel + 1)), Application.loadedLevel + 1);
+			PlayerPrefs.SetInt("LockedLevel", Application.loadedLevel + 1);
 			PlayerPrefs.Save();
 		}
 	
