@@ -28,10 +28,10 @@ public class Resume : MonoBehaviour {
 					pauseMenu.active=false;
 					hbreak.active=true;
 					Pousebutton.active=true;
-					// Both the truck and camera receive PlayMusic; Find throws if either object is
-					// absent from the scene.
+					// The truck plays through PlayMusic and the camera through MusicMenu; Find throws
+					// if either object is absent from the scene.
 					GameObject.Find("truck").SendMessage("PlayMusic");
-					GameObject.Find("GameCamera").SendMessage("PlayMusic");
+					GameObject.Find("GameCamera").SendMessage("MusicMenu");
 					// Cleared last so the pause button sees the game as running.
 					PauseButton.ispaues=false;
 				}
