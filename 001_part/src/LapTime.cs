@@ -35,6 +35,26 @@ public class LapTime : MonoBehaviour
         Lastlap = LastMinutes * 60 + LastSeconds;
     }
 
+    /// <summary>
+    /// Works the running lap out of the clock as minutes and seconds and draws it (mm:ss) with its
+    /// font, the last lap beside it. Nothing shows before the clock first starts.
+    /// </summary>
+    public virtual void OnGUI()
+    {
+        if (startTimer == null)
+        {
+            return;
+        }
+        roundedTimer = (int)(Time.time - (float)startTimer);
+        displayMinutes = roundedTimer / 60;
+        displaySeconds = roundedTimer % 60;
+        Current = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
+        Last = string.Format("{0:00}:{1:00}", LastMinutes, LastSeconds);
+        GUIStyle style = new GUIStyle();
+        style.font = font;
+        GUI.Label(new Rect(10, 10, 300, 30), "Lap " + Current + "  Last " + Last, style);
+    }
+
     public virtual void Main()
     {
     }
