@@ -44,12 +44,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The active objects, or the components of active objects, of the given type.</summary>
+        /// <summary>The active objects of the given type.</summary>
         public static Object[] FindObjectsOfType(Type type)
         {
-            return GameObject.scene.Where(o => o.active)
-                .SelectMany(o => new Object[] { o }.Concat(o.components))
-                .Where(type.IsInstanceOfType).ToArray();
+            return GameObject.scene.Where(o => o.active && type.IsInstanceOfType(o)).ToArray();
         }
     }
 
