@@ -70,14 +70,13 @@ public class MenuBttns : MonoBehaviour
     /// </summary>
     public virtual void OnActionUp()
     {
-        Btn btnType = BtnType;
-        if (btnType == Btn.Play)
+        if (BtnType == Btn.Play)
         {
             // Play loads scene 1 right away, with no click and no tab change.
             Application.LoadLevel(1);
             return;
         }
-        else if (btnType == Btn.Home)
+        else if (BtnType == Btn.Home)
         {
             homeMenu.active = true;
             ShopMenu.active = false;
@@ -90,7 +89,7 @@ public class MenuBttns : MonoBehaviour
             GameObject.Find("PlayMenu/play").SendMessage("updateValues");
             return;
         }
-        else if (btnType == Btn.Setting)
+        else if (BtnType == Btn.Setting)
         {
             homeMenu.active = false;
             ShopMenu.active = false;
@@ -100,7 +99,7 @@ public class MenuBttns : MonoBehaviour
             settingTexture.texture = settingImg[1];
             return;
         }
-        else if (btnType == Btn.Shop)
+        else if (BtnType == Btn.Shop)
         {
             homeMenu.active = false;
             ShopMenu.active = true;
@@ -110,7 +109,7 @@ public class MenuBttns : MonoBehaviour
             shopTexture.texture = shopImg[1];
             return;
         }
-        else if (btnType == Btn.Credits)
+        else if (BtnType == Btn.Credits)
         {
             homeMenu.active = false;
             ShopMenu.active = false;
@@ -123,7 +122,7 @@ public class MenuBttns : MonoBehaviour
             is_credit = true;
             return;
         }
-        else if (btnType == Btn.Exit)
+        else if (BtnType == Btn.Exit)
         {
             // Exit still highlights its button and clicks before quitting.
             deSelect();
