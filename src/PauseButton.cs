@@ -47,7 +47,7 @@ public class PauseButton : MonoBehaviour
                         this.active = false;
                         // A timeScale of 0 freezes physics and time-based motion until something
                         // sets it back.
-                        Time.timeScale = 0.000000f;
+                        Time.timeScale = 0;
                         // Each named object must exist, or Find returns null and SendMessage
                         // throws.
                         GameObject.Find("truck").SendMessage("StopMusic");
@@ -70,7 +70,7 @@ public class PauseButton : MonoBehaviour
             if (MainPlay.is_play)
             {
                 pauseMenu.active = true;
-                Time.timeScale = 0.000000f;
+                Time.timeScale = 0;
                 GameObject.Find("Hummer").SendMessage("StopMusic");
                 GameObject.Find("Hummer/WheelColliders/RL_WheelCollider").SendMessage("StopMusic");
                 GameObject.Find("Hummer/WheelColliders/RR_WheelCollider").SendMessage("StopMusic");
