@@ -105,7 +105,7 @@ public class PlayerCar_Script : MonoBehaviour
 		playerAds = false;
 		this.parkingSign = GameObject.Find("parkingarea");
 		this.truckengin = GameObject.Find("truck");
-		(((dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering)))).enabled = false;
+		this.GetComponent<dumpertuchsteering>().enabled = false;
 		Sound.is_Sound_On = PlayerPrefs.GetInt("sound") == 0;
 		// Lowering the centre of mass by 1.5 units helps the truck resist rolling over. The time
 		// scale is reset to 1 when the level starts.
@@ -154,16 +154,16 @@ public class PlayerCar_Script : MonoBehaviour
 
 		WheelFrictionCurve friction = RearRightWheel.forwardFriction;
 		// tyrValue 0 gives an extremum slip of 13 and tyrValue 4 gives 1.
-		friction.extremumSlip = 16 - (float)(tyrValue+1)*3;
+		friction.extremumSlip = 16 - (tyrValue+1)*3;
 		RearRightWheel.forwardFriction = friction;
 		friction = RearLeftWheel.forwardFriction;
-		friction.extremumSlip = 16 - (float)(tyrValue+1)*3;
+		friction.extremumSlip = 16 - (tyrValue+1)*3;
 		RearLeftWheel.forwardFriction = friction;
 		friction = FrontLeftWheel.forwardFriction;
-        friction.extremumSlip = 16 - (float)(tyrValue+1)*3;
+        friction.extremumSlip = 16 - (tyrValue+1)*3;
 		FrontLeftWheel.forwardFriction = friction;
 		friction = FrontRightWheel.forwardFriction;
-        friction.extremumSlip = 16 - (float)(tyrValue+1)*3;
+        friction.extremumSlip = 16 - (tyrValue+1)*3;
 		FrontRightWheel.forwardFriction = friction;
 
 		
@@ -314,7 +314,7 @@ public class PlayerCar_Script : MonoBehaviour
 		if (PlayerPrefs.GetInt("steering") == 0)
 		{
 			MonoBehaviour.print("titled");
-			(((dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering)))).enabled = false;
+			this.GetComponent<dumpertuchsteering>().enabled = false;
 
             // Steering follows the gyro rotation rate in rad/s, not the device angle. Holding the
             // device still gives 0.
@@ -410,7 +410,7 @@ public class PlayerCar_Script : MonoBehaviour
 		}
 		playerAds = true;
 		curentCoinsCount = (int)this.DistanceTravelled;
-		(((dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering)))).enabled = false;
+		this.GetComponent<dumpertuchsteering>().enabled = false;
 		SkiddingScript.skidAt = 0;
 		this.StopMusic();
 	}
