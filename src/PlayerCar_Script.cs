@@ -367,16 +367,14 @@ public class PlayerCar_Script : MonoBehaviour
 		{
 			AppropriateGear = CurrentGear;
 			
-			// The index steps down at the end of the body, so the search runs from the highest
-			// gear to the lowest.
-			for (number = GearRatio.Length-1; number >= 0; number= number)
+			// The search runs from the highest gear to the lowest.
+			for (number = GearRatio.Length-1; number >= 0; number--)
 			{	
 				if(FrontLeftWheel.rpm * GearRatio[number] > MinEngineRPM)
 				{
 					AppropriateGear = number;
 					break;
 				}
-				number= number-1;
 			}
 			CurrentGear = AppropriateGear; 
 		}
