@@ -78,7 +78,7 @@ public class PlayerCar_Script : MonoBehaviour
 	public GameObject levelComplete;
 	public GameObject cameraUI;
 
-	internal bool tempFlag = true;
+	internal bool warningSoundArmed = true;
 	internal int checpointCount = 2;
 
 	
@@ -244,15 +244,15 @@ public class PlayerCar_Script : MonoBehaviour
 					this.GameOver();
 				}
 			}
-			if ((this.petrolWarnning.active && this.tempFlag) && Sound.is_Sound_On)
+			if ((this.petrolWarnning.active && this.warningSoundArmed) && Sound.is_Sound_On)
 			{
 				this.audio.pitch = 1;
 			    this.audio.PlayOneShot(this.petrolWarnningSound);
-				this.tempFlag = false;
+				this.warningSoundArmed = false;
 			}
 			// The flag rearms once the warning goes off, so the sound plays once each time the
 			// warning turns on.
-			this.tempFlag = !this.petrolWarnning.active;
+			this.warningSoundArmed = !this.petrolWarnning.active;
 		}
 
 
