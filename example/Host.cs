@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public static class Host
 {
-    private const float Step = 1f / 30;
+    public const float Step = 1f / 30;
     private const SendMessageOptions Quiet = SendMessageOptions.DontRequireReceiver;
     private static float speed;
 

@@ -9,7 +9,7 @@ static class Phone
     public static void Press(float x, float y)
     {
         Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(x, y) } };
-        Engine.Frame(1f / 30);
+        Engine.Frame(Host.Step);
         Input.touches = new Touch[0];
     }
 
